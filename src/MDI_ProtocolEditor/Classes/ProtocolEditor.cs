@@ -1,0 +1,10 @@
+namespace Gartetix.GartetixX.Editor
+{
+    public class ProtocolEditor
+    {
+        public ProtocolEditor()
+        {
+            
+        }
+    }
+}
