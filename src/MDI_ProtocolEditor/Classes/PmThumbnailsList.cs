@@ -79,7 +79,7 @@ namespace Gartetix.GartetixX.Editor
             // Skalieren der Bilder nur falls diese aus der Reihe tanzen.
             if (aBitmap.Width != this._Width)
             {
-                float ScaleFaktor = (float)this._Width / (float)aBitmap.Width;
+                float ScaleFaktor = (float)this._Width / aBitmap.Width;
                 int nyHeight = (int)(aBitmap.Height * ScaleFaktor);
 
                 return new Bitmap(aBitmap, new Size(this._Width, nyHeight));
