@@ -28,8 +28,8 @@ namespace Gartetix.GartetixX.Editor
 
         private Bitmap GenerateThumbnail()
         {
-            var lenght = _thumbnailParts.Sum(x => x.Height);
-            Bitmap bmp = new Bitmap(this._Width, lenght);
+            var height = _thumbnailParts.Sum(x => x.Height);
+            Bitmap bmp = new Bitmap(this._Width, height);
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 var YOffset = 0;
@@ -80,9 +80,9 @@ namespace Gartetix.GartetixX.Editor
             if (aBitmap.Width != this._Width)
             {
                 float ScaleFaktor = (float)this._Width / aBitmap.Width;
-                int nyHeight = (int)(aBitmap.Height * ScaleFaktor);
+                int newHeight = (int)(aBitmap.Height * ScaleFaktor);
 
-                return new Bitmap(aBitmap, new Size(this._Width, nyHeight));
+                return new Bitmap(aBitmap, new Size(this._Width, newHeight));
             }
 
             return aBitmap;
